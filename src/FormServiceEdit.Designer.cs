@@ -186,7 +186,7 @@ namespace DtvPcEdit
             "JPEG",
             "VC1",
             "AVS",
-            "YUV ",
+            "YUV",
             "H264MVC",
             "H264_4K2K"});
             this.comboBox_VideoFormat.Location = new System.Drawing.Point(101, 210);

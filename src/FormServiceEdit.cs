@@ -27,9 +27,9 @@ namespace DtvPcEdit
         public TpInfo mTpInfo;
 
         /// <summary>
-        /// These start at -1, and nothing in this form assigns them. After the selection dialog
-        /// closes, they hold whatever that dialog left, and SaveService stores them as the TS and
-        /// satellite links.
+        /// Load starts these from mSateDbId and mTsDbId, and in modify mode showServiceInfo from
+        /// the service's own transponder and satellite. The selection dialog overwrites them, and
+        /// SaveService stores them as the TS and satellite links.
         /// </summary>
         public int mSelectSateDbId = -1;
         public int mSelectTsDbId = -1;
@@ -48,6 +48,8 @@ namespace DtvPcEdit
 
         private void FormServiceEdit_Load(object sender, EventArgs e)
         {
+            mSelectSateDbId = mSateDbId;
+            mSelectTsDbId = mTsDbId;
             if (mIsModify)
             {
                 // In modify mode the stored service is loaded into the controls before the audio
@@ -466,7 +468,16 @@ namespace DtvPcEdit
                 curAudio = 0;
             }
             frmTemp.mModifyAudioIndex = curAudio;
+            // Cleared before the dialog opens, so a null format afterwards leaves the row as it is.
+            mEditAudioInfo = new AudioInfo(null, null, null);
             frmTemp.ShowDialog();
+            if (mEditAudioInfo.mFormat != null)
+            {
+                ListViewItem lviEdit = listView_AudioInfo.Items[curAudio];
+                lviEdit.SubItems[1].Text = mEditAudioInfo.mFormat;
+                lviEdit.SubItems[2].Text = mEditAudioInfo.mPid;
+                lviEdit.SubItems[3].Text = mEditAudioInfo.mLan;
+            }
         }
         
         private void DelAudio()
@@ -678,6 +689,8 @@ namespace DtvPcEdit
                 if ((setTempTP != null) && (setTempTP.Tables[0] != null) && (setTempTP.Tables[0].Rows.Count > 0))
                 {
                     db_SateId = Convert.ToInt32(setTempTP.Tables[0].Rows[0]["Satellite db id"]);
+                    mSelectTsDbId = db_TsId;
+                    mSelectSateDbId = db_SateId;
                     textBox_TP.Text = setTempTP.Tables[0].Rows[0]["Frequency(MHz)"].ToString() + "/" +
                         setTempTP.Tables[0].Rows[0]["Symbol Rate(Mbps)"].ToString() + "/" +
                         setTempTP.Tables[0].Rows[0]["Polarity"].ToString();
