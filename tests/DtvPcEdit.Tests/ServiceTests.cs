@@ -66,6 +66,7 @@ namespace DtvPcEdit.Tests
             Assert.Equal("Asia", TestDb.Get<TextBox>(form, "textBox_Satellite").Text);
 
             Assert.True((bool)TestDb.Call(form, "SaveService"));
+            form.Close();
 
             DataRow row = mDataOp.GetServiceBySateId(asia, 1, 2).Tables[0].Rows[0];
             Assert.Equal(new object[] { "Phoenix", "Radio", "YES", " Irdeto", "MPEG12", "3", "101", "chi", (long)asiaTp, 7L },
@@ -105,6 +106,7 @@ namespace DtvPcEdit.Tests
             });
 
             Assert.Equal(new object[] { "Irdeto", "Conax" }, caList.Items.Cast<object>().ToArray());
+            form.Close();
         }
 
         [Fact]

@@ -142,23 +142,24 @@ namespace DtvPcEdit.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialog of type T once it is open: aAnswer runs inside its modal
-        /// loop, then the dialog is closed if the answer left it open. An exception of the answer
-        /// is thrown again by aOpen's caller, so a failing test never leaves a dialog up.
+        /// Answers the next modal dialog of type T (not a form that a test shows itself) once its
+        /// modal loop runs: aAnswer runs on the loop's first Idle (Mono pumps messages while it
+        /// maps a window but raises no Idle there), then the dialog is closed if the answer left
+        /// it open. An exception of the answer is thrown again by aOpen's caller, so a failing
+        /// test never leaves a dialog up.
         /// </summary>
         public static void Answer<T>(Action aOpen, Action<T> aAnswer) where T : Form
         {
             Exception failure = null;
-            Timer timer = new Timer();
-            timer.Interval = 20;
-            timer.Tick += delegate
+            EventHandler idle = null;
+            idle = delegate
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (dialog == null)
                 {
                     return;
                 }
-                timer.Stop();
+                Application.Idle -= idle;
                 try
                 {
                     aAnswer(dialog);
@@ -172,9 +173,9 @@ namespace DtvPcEdit.Tests
                     dialog.Close();
                 }
             };
-            timer.Start();
+            Application.Idle += idle;
             aOpen();
-            timer.Dispose();
+            Application.Idle -= idle;
             if (failure != null)
             {
                 throw failure;
