@@ -461,6 +461,7 @@ namespace DtvPcEdit
             // 
             // listView_AudioInfo
             // 
+            this.listView_AudioInfo.CheckBoxes = true;
             this.listView_AudioInfo.FullRowSelect = true;
             this.listView_AudioInfo.Location = new System.Drawing.Point(101, 312);
             this.listView_AudioInfo.Name = "listView_AudioInfo";

@@ -335,8 +335,9 @@ namespace DtvPcEdit
             }
             serviceTemp.mPcrPid = Convert.ToInt32(textBox_PcrPid.Text.Trim());
 
-            // The service is placed one after the highest channel order currently in the database.
-            serviceTemp.mChannelOrder = mDataOp.GetMaxChannelOrder() + 1;
+            // A new service is placed one after the highest channel order currently in the database;
+            // an edited one keeps its current channel number.
+            serviceTemp.mChannelOrder = mIsModify ? mDataOp.GetChanNumByServiceId(mServcieDbId) : mDataOp.GetMaxChannelOrder() + 1;
 
             string strTemp;
             // VerifyService, Modify and Add return null on success and a message on failure. The

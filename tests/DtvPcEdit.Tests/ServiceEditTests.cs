@@ -57,6 +57,20 @@ namespace DtvPcEdit.Tests
         }
 
         [Fact]
+        public void EditedServiceKeepsItsPlaceInTheChannelList()
+        {
+            foreach (string name in new[] { "A", "B", "C" })
+            {
+                TestDb.AddService(mDataOp, mSateId, mTpId, name, 1);
+            }
+
+            EditThroughMainForm("button_ServiceEdit_Click", Save);
+
+            DataRowCollection rows = mDataOp.GetServiceBySateId(mSateId, 1, 3).Tables[0].Rows;
+            Assert.Equal(new[] { "A", "B", "C" }, new[] { rows[0]["Name"], rows[1]["Name"], rows[2]["Name"] });
+        }
+
+        [Fact]
         public void NewServiceSavedWithoutSelectGoesToTheSelectedTransponder()
         {
             EditThroughMainForm("button_ServiceAdd_Click", f =>
