@@ -91,9 +91,8 @@ namespace DtvPcEdit
                 return false;
             }
 
-            // Both digit groups and the dot are optional, so "+", "." and "-." all pass as
-            // numeric.
-            return Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$"); //Whether an integer or a decimal
+            // At least one digit is required, so "+", "." and "-." do not pass as numeric.
+            return Regex.IsMatch(value, @"^[+-]?(\d+[.]?\d*|[.]\d+)$"); //Whether an integer or a decimal
         }
 
         static public bool IsInt(string value)
@@ -103,8 +102,7 @@ namespace DtvPcEdit
                 return false;
             }
 
-            // A bare "+" or "-" also passes, so the value is not guaranteed to parse as an int.
-            return Regex.IsMatch(value, @"^[+-]?\d*$"); //Whether an integer
+            return Regex.IsMatch(value, @"^[+-]?\d+$"); //Whether an integer
         }
 
         static public bool IsUnsign(string value)
@@ -114,7 +112,7 @@ namespace DtvPcEdit
                 return false;
             }
 
-            return Regex.IsMatch(value, @"^\d*[.]?\d*$"); //Whether an unsigned integer or decimal
+            return Regex.IsMatch(value, @"^(\d+[.]?\d*|[.]\d+)$"); //Whether an unsigned integer or decimal
         }
 
         static public bool isTel(string value)
@@ -124,8 +122,7 @@ namespace DtvPcEdit
                 return false;
             }
 
-            // The pattern has no anchors, so any string that contains such a number matches.
-            return Regex.IsMatch(value, @"\d{3}-\d{8}|\d{4}-\d{7}"); // Whether a telephone number
+            return Regex.IsMatch(value, @"^(\d{3}-\d{8}|\d{4}-\d{7})$"); // Whether a telephone number
         }
 
         static public bool isStringEmpty(string aStr)

@@ -66,7 +66,7 @@ namespace DtvPcEdit
                     " ) AS '22KHZ',";
             aSQL += "(" +
                     " CASE voltage" +
-                    " WHEN  0 THEN '13V' WHEN 1 THEN '18W' WHEN 2 THEN 'OFF' WHEN 3 THEN 'H/V'" +
+                    " WHEN  0 THEN '13V' WHEN 1 THEN '18V' WHEN 2 THEN 'OFF' WHEN 3 THEN 'H/V'" +
                     " ELSE 'UNKNOW' END" +
                     " ) AS 'LNB Power',";
             aSQL += "(" +
@@ -1045,8 +1045,8 @@ namespace DtvPcEdit
         }
 
         /// <summary>
-        /// A match is any other transponder on the same satellite. Frequency and polarity are not
-        /// compared. mDbId == -1 means a new transponder, so no row is left out.
+        /// A match is another transponder on the same satellite with the same frequency and
+        /// polarity. mDbId == -1 means a new transponder, so no row is left out.
         /// </summary>
         public Boolean IsTpExist(TpInfo aTp)
         {
@@ -1063,6 +1063,7 @@ namespace DtvPcEdit
                         + "'" + aTp.mSateDbId.ToString() + "'"
                         + " AND db_id != " + "'" + aTp.mDbId.ToString() + "'";
             }
+            strSQL += " AND freq = " + aTp.mFrequency.ToString() + " AND polar = " + aTp.mPolarity.ToString();
 
             DataSet ds = mDB.GetDs(strSQL);
             if (null != ds && ds.Tables[0].Rows.Count > 0)

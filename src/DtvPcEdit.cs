@@ -368,7 +368,11 @@ namespace DtvPcEdit
 
         private void dataGridView_ChannelList_CellDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            SelectChannel();
+            // A header double-click has row index -1 and adds nothing.
+            if (e.RowIndex >= 0)
+            {
+                SelectChannel();
+            }
         }
 
         /// <summary>

@@ -124,7 +124,7 @@ namespace DtvPcEdit
             this.comboBox_LNBPower.FormattingEnabled = true;
             this.comboBox_LNBPower.Items.AddRange(new object[] {
             "13V",
-            "18W",
+            "18V",
             "OFF",
             "H/V"});
             this.comboBox_LNBPower.Location = new Point(140, 120);

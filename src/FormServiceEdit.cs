@@ -63,12 +63,14 @@ namespace DtvPcEdit
         private void listView_AudioInfo_DoubleClick(object sender, EventArgs e)
         {
             // Clears every row's mark first, so at most one row reads YES after the toggle below.
+            // The toggle reads the row's mark from before the clearing.
+            string strOldMark = listView_AudioInfo.SelectedItems[0].Text;
             foreach (ListViewItem lviTemp in listView_AudioInfo.Items)
             {
                 lviTemp.SubItems[0].Text = "NO";
             }
 
-            if (listView_AudioInfo.SelectedItems[0].Text == "NO")
+            if (strOldMark != "YES")
             {
                 listView_AudioInfo.SelectedItems[0].Text = "YES";
                 

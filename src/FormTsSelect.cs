@@ -47,10 +47,12 @@ namespace DtvPcEdit
         private void dataGridView_Sate_SelectionChanged(object sender, EventArgs e)
         {
             int num = Utils.GetDataGridViewCurrentValidRow(dataGridView_Sate);
-            // When the filtered list is empty, mSateDbId keeps its last value, so the transponder
-            // grid still shows the previous satellite.
+            // When the filtered list is empty, no satellite is chosen and the transponder grid
+            // empties.
             if (num < 0)
             {
+                mSateDbId = -1;
+                GetTslist();
                 return;
             }
             mSateDbId = Convert.ToInt32(dataGridView_Sate.Rows[num].Cells["db_id"].Value.ToString());

@@ -96,7 +96,7 @@ namespace DtvPcEdit
             string[] s1 = Regex.Split(mAudioPid, "\\s+");
             string[] s2 = Regex.Split(mAudioLan, "\\s+");
             
-            if(ss.Length <= 0 || s1.Length != ss.Length || s2.Length != ss.Length)
+            if(mAudioFormat.Trim() == "" || s1.Length != ss.Length || s2.Length != ss.Length)
             {
                 return("audio info is not correct");
             }

@@ -69,7 +69,7 @@ namespace DtvPcEdit.Tests
                 DataGridView list = TestDb.Get<DataGridView>(c, "dataGridView_ChannelList");
                 Assert.Equal(Color.Green, list.Rows[0].DefaultCellStyle.BackColor);
                 TestDb.SelectRow(c, "dataGridView_ChannelList", 1);
-                TestDb.Call(c, "dataGridView_ChannelList_CellDoubleClick");
+                TestDb.Call(c, "dataGridView_ChannelList_CellDoubleClick", new DataGridViewCellEventArgs(1, 1));
             });
             Assert.Equal(2, channels.RowCount - 1);
             Assert.True(mDataOp.IsServiceInGroup(mCnnId, mNewsId));

@@ -102,10 +102,10 @@ namespace DtvPcEdit.Tests
             return (T)aForm.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(aForm);
         }
 
-        public static object Call(object aForm, string aName)
+        public static object Call(object aForm, string aName, EventArgs aArgs = null)
         {
             MethodInfo method = aForm.GetType().GetMethod(aName, BindingFlags.Instance | BindingFlags.NonPublic);
-            object[] args = method.GetParameters().Length == 0 ? new object[0] : new object[] { null, null };
+            object[] args = method.GetParameters().Length == 0 ? new object[0] : new object[] { null, aArgs };
             try
             {
                 return method.Invoke(aForm, args);

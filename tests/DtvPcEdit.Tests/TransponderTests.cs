@@ -71,6 +71,21 @@ namespace DtvPcEdit.Tests
         }
 
         [Fact]
+        public void OnlyAnotherTransponderWithTheSameFrequencyAndPolarityOnTheSatelliteExists()
+        {
+            int tp = TestDb.AddTp(mDataOp, mKuSateId, 11720, 27500);
+            TpInfo info = new TpInfo();
+            info.mDbId = -1;
+            info.mSateDbId = mKuSateId;
+            info.mFrequency = 12000000;
+            Assert.False(mDataOp.IsTpExist(info));
+            info.mFrequency = 11720000;
+            Assert.True(mDataOp.IsTpExist(info));
+            info.mDbId = tp;
+            Assert.False(mDataOp.IsTpExist(info));
+        }
+
+        [Fact]
         public void TransponderOutsideTheLnbRangeOrSymbolRateRangeIsRefused()
         {
             int tp = TestDb.AddTp(mDataOp, mCSateId, 3840, 27500);
