@@ -64,7 +64,7 @@ namespace DtvPcEdit
 
 
         #region DataBase DataSet database Operation
-        static public int GetRowCountOfGataSet(DataSet aDS)
+        static public int GetRowCountOfDataSet(DataSet aDS)
         {
             if (null == aDS)
             {

@@ -116,7 +116,7 @@ namespace DtvPcEdit
             String strSQL = "SELECT sat_reserveInt1 FROM "
                     + "[sat_para_table] " + "ORDER BY sat_reserveInt1 DESC";
             DataSet ds = mDB.GetDs(strSQL);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
                 iIndex = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
             return iIndex;
         }
@@ -285,7 +285,7 @@ namespace DtvPcEdit
                     + "[ts_table] " + "WHERE db_id = " + aTpDbId.ToString();
             DataSet ds = mDB.GetDs(strSQL);
 
-            if (Utils.GetRowCountOfGataSet(ds) <= 0)
+            if (Utils.GetRowCountOfDataSet(ds) <= 0)
             {
                 return null;
             }
@@ -345,7 +345,7 @@ namespace DtvPcEdit
                     + "[sat_para_table] " + "WHERE sat_name = " + "'" + EscapeSql(aSate.mSatelliteName) + "'";
             }
             DataSet ds = mDB.GetDs(strSQL);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
             {
                 return true;
             }
@@ -450,7 +450,7 @@ namespace DtvPcEdit
             String strSQL = "SELECT count(*) FROM "
                     + "[srv_table] " + "WHERE db_ts_id = " + aTpId.ToString();
             DataSet ds = mDB.GetDs(strSQL);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
                 iCount = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
             return iCount;
         }
@@ -470,7 +470,7 @@ namespace DtvPcEdit
                     "WHERE db_sat_para_id = " + aSateId.ToString() + ")";
 
             DataSet ds = mDB.GetDs(strSQL);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
                 iCount = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
             return iCount;
         }
@@ -744,7 +744,7 @@ namespace DtvPcEdit
             String strSQL = "SELECT chan_order FROM "
                     + "[srv_table] " + "ORDER BY chan_order DESC";
             DataSet ds = mDB.GetDs(strSQL);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
                 iIndex = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
             return iIndex;
         }
@@ -1162,17 +1162,17 @@ namespace DtvPcEdit
         /// <summary>
         /// -1 as the service id asks whether the group has any member at all.
         /// </summary>
-        public Boolean IsServiceInGroup(int aServcieID, int aGroupId)
+        public Boolean IsServiceInGroup(int aServiceId, int aGroupId)
         {
             String strSQL;
 
-            if (aServcieID == -1)
+            if (aServiceId == -1)
             {
                 strSQL = "SELECT db_id FROM [grp_map_table] WHERE db_grp_id = " + aGroupId.ToString();
             }
             else
             {
-                strSQL = "SELECT db_id FROM [grp_map_table] WHERE db_srv_id = " + aServcieID.ToString()
+                strSQL = "SELECT db_id FROM [grp_map_table] WHERE db_srv_id = " + aServiceId.ToString()
                 + " AND db_grp_id = " + aGroupId.ToString();
             }
             DataSet ds = null;

@@ -6,7 +6,7 @@ using System.Drawing;
 namespace DtvPcEdit
 {
     /// <summary>
-    /// Dialog that lists the groups and shows which ones hold the service mServcieDbId. Member rows
+    /// Dialog that lists the groups and shows which ones hold the service mServiceDbId. Member rows
     /// are painted green, and double-clicking a row toggles its membership.
     /// </summary>
     public class FormGroupList : Form
@@ -69,7 +69,7 @@ namespace DtvPcEdit
         {
             this.dataGridView_Group.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView_Group.ReadOnly = true;
-            // The caller must set mDataOp and mServcieDbId before the form loads. Binding has to
+            // The caller must set mDataOp and mServiceDbId before the form loads. Binding has to
             // come before CheckServiceInGroup, which colours the bound rows.
             dataGridView_Group.DataSource = mDataOp.GetGroupById(-1).Tables[0];
             CheckServiceInGroup();
@@ -84,13 +84,13 @@ namespace DtvPcEdit
                 int type = Convert.ToInt32(r.Cells[2].Value);
                 int dbId = Convert.ToInt32(r.Cells[0].Value);
 
-                mDataOp.IsServiceInGroup(mServcieDbId, dbId);
+                mDataOp.IsServiceInGroup(mServiceDbId, dbId);
         
             }
 
         }
 
-        public int mServcieDbId;
+        public int mServiceDbId;
         public DataOperate mDataOp;
 
         private void CheckServiceInGroup()
@@ -106,7 +106,7 @@ namespace DtvPcEdit
                 {
                     groupdbid = Convert.ToInt32(dataGridView_Group.Rows[i].Cells["db_id"].Value);
 
-                    if (mDataOp.IsServiceInGroup(mServcieDbId, groupdbid))
+                    if (mDataOp.IsServiceInGroup(mServiceDbId, groupdbid))
                     {
                         dataGridView_Group.Rows[i].DefaultCellStyle.BackColor = Color.Green;
                     }
@@ -126,17 +126,17 @@ namespace DtvPcEdit
 
             // The row colour follows the database state: white after a delete and green after an
             // add, matching CheckServiceInGroup.
-            if (mDataOp.IsServiceInGroup(mServcieDbId, groupdbid))
+            if (mDataOp.IsServiceInGroup(mServiceDbId, groupdbid))
             {
                 //delete from group
-                mDataOp.DeleteServiceFromGroup(mServcieDbId, groupdbid);
+                mDataOp.DeleteServiceFromGroup(mServiceDbId, groupdbid);
                 dataGridView_Group.Rows[r].DefaultCellStyle.BackColor = Color.White;
                 MessageBox.Show("Delete from " + strname + " success","Info");
 
             }
             else
             {
-                mDataOp.AddServiceIntoGroup(mServcieDbId, groupdbid);
+                mDataOp.AddServiceIntoGroup(mServiceDbId, groupdbid);
                 dataGridView_Group.Rows[r].DefaultCellStyle.BackColor = Color.Green;
                 MessageBox.Show("Add to " + strname + " success", "Info");
             }

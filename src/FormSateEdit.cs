@@ -202,7 +202,7 @@ namespace DtvPcEdit
             }
 
             DataSet ds = mDataOp.GetSateById(mSateDbId);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
             {
                 DataRow row = ds.Tables[0].Rows[0];
                 textBox_SateName.Text = row["Satellite Name"].ToString();

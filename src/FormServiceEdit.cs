@@ -13,7 +13,7 @@ namespace DtvPcEdit
     public partial class FormServiceEdit : Form
     {
         /// <summary>
-        /// True loads the row mServcieDbId on Load and saves with Modify. False saves a new service
+        /// True loads the row mServiceDbId on Load and saves with Modify. False saves a new service
         /// with Add.
         /// </summary>
         public Boolean mIsModify;
@@ -21,7 +21,7 @@ namespace DtvPcEdit
         public DataOperate mDataOp;
         public int mSateDbId;
         public int mTsDbId;
-        public int mServcieDbId;
+        public int mServiceDbId;
 
         public SateInfo mSateInfo;
         public TpInfo mTpInfo;
@@ -54,7 +54,7 @@ namespace DtvPcEdit
             {
                 // In modify mode the stored service is loaded into the controls before the audio
                 // columns are added.
-                showServiceInfo(mServcieDbId);
+                showServiceInfo(mServiceDbId);
             }
 
             ListViewAudioInfoAddTitle();
@@ -177,7 +177,7 @@ namespace DtvPcEdit
         {
             ServiceInfo serviceTemp = new ServiceInfo();
             serviceTemp.mDataOp = mDataOp;
-            serviceTemp.mDbId = mServcieDbId;
+            serviceTemp.mDbId = mServiceDbId;
 
             serviceTemp.mSrc = 3;
             serviceTemp.mTsDbId = mSelectTsDbId;
@@ -339,7 +339,7 @@ namespace DtvPcEdit
 
             // A new service is placed one after the highest channel order currently in the database;
             // an edited one keeps its current channel number.
-            serviceTemp.mChannelOrder = mIsModify ? mDataOp.GetChanNumByServiceId(mServcieDbId) : mDataOp.GetMaxChannelOrder() + 1;
+            serviceTemp.mChannelOrder = mIsModify ? mDataOp.GetChanNumByServiceId(mServiceDbId) : mDataOp.GetMaxChannelOrder() + 1;
 
             string strTemp;
             // VerifyService, Modify and Add return null on success and a message on failure. The
@@ -584,7 +584,7 @@ namespace DtvPcEdit
         {
             DataSet setTemp;
             setTemp = mDataOp.QueryServiceById(aServiceId, 1, 3);
-            if (Utils.GetRowCountOfGataSet(setTemp) > 0)
+            if (Utils.GetRowCountOfDataSet(setTemp) > 0)
             {
                 textBox_ServiceId.Text = setTemp.Tables[0].Rows[0]["Service Id"].ToString();
                 textBox_ServiceName.Text = setTemp.Tables[0].Rows[0]["Name"].ToString();

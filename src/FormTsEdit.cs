@@ -159,7 +159,7 @@ namespace DtvPcEdit
             if (mIsModify)
             {
                 DataSet ds = mDataOp.GetTPByID(mTsDbId);
-                if (Utils.GetRowCountOfGataSet(ds) > 0)
+                if (Utils.GetRowCountOfDataSet(ds) > 0)
                 {
                     DataRow row = ds.Tables[0].Rows[0];
                     textBox_Frequency.Text = row["Frequency(MHz)"].ToString();
@@ -174,7 +174,7 @@ namespace DtvPcEdit
         private void ShowSateName()
         {
             DataSet ds = mDataOp.GetSateById(mSelectSateDbId);
-            if (Utils.GetRowCountOfGataSet(ds) > 0)
+            if (Utils.GetRowCountOfDataSet(ds) > 0)
             {
                 textBox_Satellite.Text = ds.Tables[0].Rows[0]["Satellite Name"].ToString();
             }

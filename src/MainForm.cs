@@ -594,7 +594,7 @@ namespace DtvPcEdit
             FormServiceEdit frmServiceEdit = new FormServiceEdit();
             frmServiceEdit.mDataOp = mDataOp;
             frmServiceEdit.mIsModify = aIsModify;
-            frmServiceEdit.mServcieDbId = serviceId;
+            frmServiceEdit.mServiceDbId = serviceId;
             frmServiceEdit.mSateDbId = GetCurrentDbId(dataGridView_Sate);
             frmServiceEdit.mTsDbId = GetCurrentDbId(dataGridView_TP);
             ShowSubForm(frmServiceEdit);
@@ -660,7 +660,7 @@ namespace DtvPcEdit
             }
             FormGroupList frmGroupList = new FormGroupList();
             frmGroupList.mDataOp = mDataOp;
-            frmGroupList.mServcieDbId = serviceId;
+            frmGroupList.mServiceDbId = serviceId;
             ShowSubForm(frmGroupList);
         }
         #endregion

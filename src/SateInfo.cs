@@ -24,7 +24,7 @@ namespace DtvPcEdit
         public int mUncommittedCommand;             /* Disable(0), Uncommitted1(1), Uncommitted2(2), Uncommitted3(3), Uncommitted4(4), Committed4(5) */
         public int mSelected;
         public int mUserBand;                        /* Unavailable(0), Lower(1), Higher(2) */
-        public int mUserBandFrequecy;                /* 0 ~ 2150(MHz) */
+        public int mUserBandFrequency;                /* 0 ~ 2150(MHz) */
         public int mOrderNum;
         
         public SateInfo()
@@ -49,7 +49,7 @@ namespace DtvPcEdit
             mUncommittedCommand = 0;              /* Disable(0), Uncommitted1(1), Uncommitted2(2), Uncommitted3(3), Uncommitted4(4), Committed4(5) */
             mSelected = 0;
             mUserBand = 0;                        /* Unavailable(0), Lower(1), Higher(2) */
-            mUserBandFrequecy = 0;                /* 0 ~ 2150(MHz) */
+            mUserBandFrequency = 0;                /* 0 ~ 2150(MHz) */
             mOrderNum = 0;
         }
 

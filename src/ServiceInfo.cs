@@ -58,13 +58,13 @@ namespace DtvPcEdit
                 return ("service type is not correct");
             }
             ds = mDataOp.GetTPByID(mTsDbId);
-            if (Utils.GetRowCountOfGataSet(ds) <= 0)
+            if (Utils.GetRowCountOfDataSet(ds) <= 0)
             {
                 return ("TS is not exist");
             }
 
             ds = mDataOp.GetSateById(mSateDbId);
-            if (Utils.GetRowCountOfGataSet(ds) <= 0)
+            if (Utils.GetRowCountOfDataSet(ds) <= 0)
             {
                 return ("satellite is not exist");
             }
