@@ -35,7 +35,7 @@ namespace DtvPcEdit
 
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager c = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormDeleteTp));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormDeleteTp));
             this.label1 = new System.Windows.Forms.Label();
             this.dataGridView_Service = new System.Windows.Forms.DataGridView();
             this.button_Del = new System.Windows.Forms.Button();
@@ -78,7 +78,7 @@ namespace DtvPcEdit
             this.Controls.Add(this.dataGridView_Service);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = ((System.Drawing.Icon)(c.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormDeleteTp";
@@ -189,7 +189,7 @@ namespace DtvPcEdit
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager c = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormDeleteSate));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormDeleteSate));
             this.label1 = new System.Windows.Forms.Label();
             this.dataGridView_TP = new System.Windows.Forms.DataGridView();
             this.button_Del = new System.Windows.Forms.Button();
@@ -232,7 +232,7 @@ namespace DtvPcEdit
             this.Controls.Add(this.dataGridView_TP);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = ((System.Drawing.Icon)(c.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormDeleteSate";
@@ -394,7 +394,7 @@ namespace DtvPcEdit
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager c = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormChannelSelect));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormChannelSelect));
             this.dataGridView_ChannelList = new System.Windows.Forms.DataGridView();
             this.textBox_ChannelName = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -447,7 +447,7 @@ namespace DtvPcEdit
             this.Controls.Add(this.textBox_ChannelName);
             this.Controls.Add(this.dataGridView_ChannelList);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = ((System.Drawing.Icon)(c.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormChannelSelect";
@@ -544,7 +544,7 @@ namespace DtvPcEdit
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager c = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormSateSelect));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DtvPcEdit.FormSateSelect));
             this.dataGridView_Sate = new System.Windows.Forms.DataGridView();
             this.textBox_SateName = new System.Windows.Forms.TextBox();
             this.label_SateName = new System.Windows.Forms.Label();
@@ -586,7 +586,7 @@ namespace DtvPcEdit
             this.Controls.Add(this.textBox_SateName);
             this.Controls.Add(this.dataGridView_Sate);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = ((System.Drawing.Icon)(c.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormSateSelect";

@@ -137,10 +137,10 @@ namespace DtvPcEdit
         {
             if (judgeAudioIsValid())
             {
-                FormServiceEdit mainForm = (FormServiceEdit)this.Owner;
-                mainForm.mEditAudioInfo.mFormat = comboBox_AudioFormat.Text;
-                mainForm.mEditAudioInfo.mPid = textBox_AudioPid.Text;
-                mainForm.mEditAudioInfo.mLan = textBox_AudioLan.Text;
+                FormServiceEdit frmServiceEdit = (FormServiceEdit)this.Owner;
+                frmServiceEdit.mEditAudioInfo.mFormat = comboBox_AudioFormat.Text;
+                frmServiceEdit.mEditAudioInfo.mPid = textBox_AudioPid.Text;
+                frmServiceEdit.mEditAudioInfo.mLan = textBox_AudioLan.Text;
                 Close();
             }
         }

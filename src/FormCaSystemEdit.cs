@@ -122,8 +122,8 @@ namespace DtvPcEdit
                     return;
                 }
             }
-            FormServiceEdit mainForm = (FormServiceEdit)this.Owner;
-            mainForm.mEditCaSystem = caSystem;
+            FormServiceEdit frmServiceEdit = (FormServiceEdit)this.Owner;
+            frmServiceEdit.mEditCaSystem = caSystem;
             Close();
         }
 

@@ -28,18 +28,18 @@ namespace DtvPcEdit
         private void button_Sava_Click(object sender, EventArgs e)
         {
             // Whitespace-only input counts as empty, and the trimmed name is what gets stored.
-            string str = this.textBox_FavName.Text.Trim();
-            if ((str == null) || (str == ""))
+            string strFavName = this.textBox_FavName.Text.Trim();
+            if ((strFavName == null) || (strFavName == ""))
             {
                 Utils.ShowErrorDialog("Pls inpurt fav name");
             }
-            else if (this.mDataOperate.GroupNameIsExist(str, this.mGroupId))
+            else if (this.mDataOperate.GroupNameIsExist(strFavName, this.mGroupId))
             {
                 Utils.ShowErrorDialog("this fav name is exist,pls change it, mGroupId = " + this.mGroupId.ToString());
             }
             else if (this.mIsModify)
             {
-                if (this.mDataOperate.ModifyGroupName(this.mGroupId, str))
+                if (this.mDataOperate.ModifyGroupName(this.mGroupId, strFavName))
                 {
                     MessageBox.Show("Modify fav success", "info");
                     // The dialog closes only on success, so after a failure the user can edit and
@@ -51,7 +51,7 @@ namespace DtvPcEdit
                     Utils.ShowErrorDialog("Modify fav error");
                 }
             }
-            else if (this.mDataOperate.AddGroup(str))
+            else if (this.mDataOperate.AddGroup(strFavName))
             {
                 MessageBox.Show("Add fav success", "info");
                 base.Close();
@@ -73,7 +73,7 @@ namespace DtvPcEdit
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(FormFavEdit));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormFavEdit));
             this.label1 = new Label();
             this.textBox_FavName = new TextBox();
             this.button_Sava = new Button();
@@ -111,7 +111,7 @@ namespace DtvPcEdit
             base.Controls.Add(this.button_Sava);
             base.Controls.Add(this.textBox_FavName);
             base.Controls.Add(this.label1);
-            base.Icon = (System.Drawing.Icon) manager.GetObject("$this.Icon");
+            base.Icon = (System.Drawing.Icon) resources.GetObject("$this.Icon");
             base.MaximizeBox = false;
             base.MinimizeBox = false;
             base.Name = "FormFavEdit";

@@ -79,10 +79,10 @@ namespace DtvPcEdit
         {
             if (e.ColumnIndex == 2)
             {
-                DataGridViewRow r = dataGridView_Group.Rows[e.RowIndex];
+                DataGridViewRow row = dataGridView_Group.Rows[e.RowIndex];
 
-                int type = Convert.ToInt32(r.Cells[2].Value);
-                int dbId = Convert.ToInt32(r.Cells[0].Value);
+                int type = Convert.ToInt32(row.Cells[2].Value);
+                int dbId = Convert.ToInt32(row.Cells[0].Value);
 
                 mDataOp.IsServiceInGroup(mServiceDbId, dbId);
         
@@ -117,12 +117,12 @@ namespace DtvPcEdit
         private void dataGridView_Group_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // A negative row means there is no usable row, so nothing is changed.
-            int r = Utils.GetDataGridViewCurrentValidRow(dataGridView_Group);
-            if (r < 0)
+            int iCurrentIndex = Utils.GetDataGridViewCurrentValidRow(dataGridView_Group);
+            if (iCurrentIndex < 0)
                 return;
 
-            int groupdbid  = Convert.ToInt32( dataGridView_Group.Rows[r].Cells["db_id"].Value);
-            string strname = dataGridView_Group.Rows[r].Cells["name"].Value.ToString();
+            int groupdbid  = Convert.ToInt32( dataGridView_Group.Rows[iCurrentIndex].Cells["db_id"].Value);
+            string strname = dataGridView_Group.Rows[iCurrentIndex].Cells["name"].Value.ToString();
 
             // The row colour follows the database state: white after a delete and green after an
             // add, matching CheckServiceInGroup.
@@ -130,14 +130,14 @@ namespace DtvPcEdit
             {
                 //delete from group
                 mDataOp.DeleteServiceFromGroup(mServiceDbId, groupdbid);
-                dataGridView_Group.Rows[r].DefaultCellStyle.BackColor = Color.White;
+                dataGridView_Group.Rows[iCurrentIndex].DefaultCellStyle.BackColor = Color.White;
                 MessageBox.Show("Delete from " + strname + " success","Info");
 
             }
             else
             {
                 mDataOp.AddServiceIntoGroup(mServiceDbId, groupdbid);
-                dataGridView_Group.Rows[r].DefaultCellStyle.BackColor = Color.Green;
+                dataGridView_Group.Rows[iCurrentIndex].DefaultCellStyle.BackColor = Color.Green;
                 MessageBox.Show("Add to " + strname + " success", "Info");
             }
        }

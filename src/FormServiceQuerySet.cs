@@ -371,8 +371,8 @@ namespace DtvPcEdit
         {
             // The dialog must be shown with a MainForm as Owner or this cast throws. Cancel leaves
             // mServiceQuerySQL unchanged.
-            MainForm pf = (MainForm)this.Owner;
-            pf.mServiceQuerySQL = CreateQuerySQL();
+            MainForm mf = (MainForm)this.Owner;
+            mf.mServiceQuerySQL = CreateQuerySQL();
             Close();
         }
 
@@ -391,7 +391,7 @@ namespace DtvPcEdit
         private string CreateQuerySQL()
         {
             string strSql = "";
-            int f,g,h,i;
+            int iScrambled, iHd, iLock, iSkip;
 
             if(!Utils.isStringEmpty(textBox_ServiceName.Text.Trim()))
             {
@@ -403,17 +403,17 @@ namespace DtvPcEdit
             string selText = comboBox_Select_ServiceType.Text.Trim();
             if (!Utils.isStringEmpty(selText))
             {
-                int ft;
+                int iServiceType;
                 if (comboBox_ServiceType.Text == "TV")
                 {
-                    ft = 1;
+                    iServiceType = 1;
                 }
                 else
                 {
                     // Anything other than "TV" maps to 2, including no selection.
-                    ft = 2;
+                    iServiceType = 2;
                 }
-                strSql = strSql + " " + selText + " service_type" +" = "+ ft;
+                strSql = strSql + " " + selText + " service_type" +" = "+ iServiceType;
             }
 
              selText = comboBox_Select_ProviderName.Text.Trim();
@@ -428,15 +428,15 @@ namespace DtvPcEdit
             {
                 if (comboBox_Scrambed.Text == "Free")
                 {
-                    f = 0;
+                    iScrambled = 0;
                 }
                 else
                 {
-                    f = 1;
+                    iScrambled = 1;
                 }
 
                 // The flags are written as quoted '0' or '1' strings.
-                strSql = strSql + " " + selText + " scrambled_flag = '" + f + "'";
+                strSql = strSql + " " + selText + " scrambled_flag = '" + iScrambled + "'";
             }
 
             selText = comboBox_Select_HDSD.Text.Trim();
@@ -444,14 +444,14 @@ namespace DtvPcEdit
             {
                 if (comboBox_HDSD.Text == "HD")
                 {
-                    g = 1;
+                    iHd = 1;
                 }
                 else
                 {
-                    g = 0;
+                    iHd = 0;
                 }
 
-                strSql = strSql + " " + selText + " hd = '" + g + "'";
+                strSql = strSql + " " + selText + " hd = '" + iHd + "'";
             }
 
             selText = comboBox_Select_Lock.Text.Trim();
@@ -459,14 +459,14 @@ namespace DtvPcEdit
             {
                 if (comboBox_Lock.Text == "Lock")
                 {
-                    h = 1;
+                    iLock = 1;
                 }
                 else
                 {
-                    h = 0;
+                    iLock = 0;
                 }
 
-                strSql = strSql + " " + selText + " lock = '" + h + "'";
+                strSql = strSql + " " + selText + " lock = '" + iLock + "'";
             }
 
             selText = comboBox_Select_Skip.Text.Trim();
@@ -474,14 +474,14 @@ namespace DtvPcEdit
             {
                 if (comboBox_Skip.Text == "Skip")
                 {
-                    i = 1;
+                    iSkip = 1;
                 }
                 else
                 {
-                    i = 0;
+                    iSkip = 0;
                 }
 
-                strSql = strSql + " " + selText + " skip = '" + i + "'";
+                strSql = strSql + " " + selText + " skip = '" + iSkip + "'";
             }
 
             return strSql;

@@ -46,33 +46,33 @@ namespace DtvPcEdit
 
         private void dataGridView_Sate_SelectionChanged(object sender, EventArgs e)
         {
-            int num = Utils.GetDataGridViewCurrentValidRow(dataGridView_Sate);
+            int iCurrentIndex = Utils.GetDataGridViewCurrentValidRow(dataGridView_Sate);
             // When the filtered list is empty, no satellite is chosen and the transponder grid
             // empties.
-            if (num < 0)
+            if (iCurrentIndex < 0)
             {
                 mSateDbId = -1;
                 GetTslist();
                 return;
             }
-            mSateDbId = Convert.ToInt32(dataGridView_Sate.Rows[num].Cells["db_id"].Value.ToString());
+            mSateDbId = Convert.ToInt32(dataGridView_Sate.Rows[iCurrentIndex].Cells["db_id"].Value.ToString());
             GetTslist();
         }
 
         private void dataGridView_TS_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            int num = Utils.GetDataGridViewCurrentValidRow(dataGridView_TS);
-            if (num < 0)
+            int iCurrentIndex = Utils.GetDataGridViewCurrentValidRow(dataGridView_TS);
+            if (iCurrentIndex < 0)
             {
                 return;
             }
 
-            mTsDbId = Convert.ToInt32(dataGridView_TS.Rows[num].Cells["db_id"].Value.ToString());
+            mTsDbId = Convert.ToInt32(dataGridView_TS.Rows[iCurrentIndex].Cells["db_id"].Value.ToString());
             // Throws if the owner is not a FormServiceEdit. Closing by any other route leaves the
             // owner's selection unchanged.
-            FormServiceEdit mainForm = (FormServiceEdit)this.Owner;  
-            mainForm.mSelectSateDbId = mSateDbId;
-            mainForm.mSelectTsDbId = mTsDbId;
+            FormServiceEdit frmServiceEdit = (FormServiceEdit)this.Owner;  
+            frmServiceEdit.mSelectSateDbId = mSateDbId;
+            frmServiceEdit.mSelectTsDbId = mTsDbId;
             Close();
         }
 
@@ -99,7 +99,7 @@ namespace DtvPcEdit
 
         private void dataGridView_Sate_DataSourceChanged(object sender, EventArgs e)
         {
-            if (null != (DataGridView)sender)
+            if (null != sender)
             {
                 ((DataGridView)sender).Columns[0].Visible = false;
             }
@@ -107,7 +107,7 @@ namespace DtvPcEdit
 
         private void dataGridView_TS_DataSourceChanged(object sender, EventArgs e)
         {
-            if (null != (DataGridView)sender)
+            if (null != sender)
             {
                 ((DataGridView)sender).Columns[0].Visible = false;
             }

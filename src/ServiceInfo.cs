@@ -92,11 +92,11 @@ namespace DtvPcEdit
                 return ("video format is not correct");
             }
 
-            string[] ss = Regex.Split(mAudioFormat, "\\s+");
-            string[] s1 = Regex.Split(mAudioPid, "\\s+");
-            string[] s2 = Regex.Split(mAudioLan, "\\s+");
+            string[] strAudioFormats = Regex.Split(mAudioFormat, "\\s+");
+            string[] strAudioPids = Regex.Split(mAudioPid, "\\s+");
+            string[] strAudioLans = Regex.Split(mAudioLan, "\\s+");
             
-            if(mAudioFormat.Trim() == "" || s1.Length != ss.Length || s2.Length != ss.Length)
+            if(mAudioFormat.Trim() == "" || strAudioPids.Length != strAudioFormats.Length || strAudioLans.Length != strAudioFormats.Length)
             {
                 return("audio info is not correct");
             }
