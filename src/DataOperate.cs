@@ -870,7 +870,7 @@ namespace DtvPcEdit
 
             strSQL = strSQL + ",db_sat_para_id = " + "'" + aService.mSateDbId.ToString() + "'";
             strSQL = strSQL + ",pmt_pid = " + "'" + aService.mPmtPid.ToString() + "'";
-            strSQL = strSQL + ",provider_name = " + "'" + EscapeSql(Convert.ToString(aService.mProviderName)) + "'";
+            strSQL = strSQL + ",provider_name = " + "'" + EscapeSql(aService.mProviderName) + "'";
             strSQL = strSQL + ",pcr_pid = " + "'" + aService.mPcrPid.ToString() + "'";
 
             strSQL = strSQL + ",hd = " + "'" + aService.mHd.ToString() + "'";
